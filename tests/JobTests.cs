@@ -57,8 +57,9 @@ public class JobTests {
 	[Fact]
 	public void RateOpensStoreAndSoundButtonsSetVolume(){
 		Assert.Contains("OpenURL https://play.google.com/store/apps/developer?id=Sample+Studio", Run(0, "click rate"));
-		Assert.Equal("scene 0, timeScale 1, volume 0, HighScore 0", LastLine(Run(0, "click SoundON")));
-		Assert.Equal("scene 0, timeScale 1, volume 1, HighScore 0", LastLine(Run(0, "click SoundON|click SoundOFF")));
+		string output = Run(0, "click SoundON|click SoundOFF");
+		Assert.Contains("\nscene 0, timeScale 1, volume 0, HighScore 0\n", output);
+		Assert.Equal("scene 0, timeScale 1, volume 1, HighScore 0", LastLine(output));
 	}
 
 	[Fact]
@@ -75,9 +76,9 @@ public class JobTests {
 
 	[Fact]
 	public void PauseStopsTheClockAndResumeRestartsIt(){
-		string output = Run(0, "click play|frame 1|click Pause|frame 5");
-		Assert.Equal("scene 1, timeScale 0, volume 1, PausePanel, Time 00:01, Score 0", LastLine(output));
-		Assert.Equal(Play + ", Time 00:02, Score 0", LastLine(Run(0, "click play|frame 1|click Pause|frame 5|click Resume|frame 1")));
+		string output = Run(0, "click play|frame 1|click Pause|frame 5|click Resume|frame 1");
+		Assert.Contains("\nscene 1, timeScale 0, volume 1, PausePanel, Time 00:01, Score 0\nscene 1, timeScale 0, volume 1, PausePanel, Time 00:01, Score 0\n", output);
+		Assert.Equal(Play + ", Time 00:02, Score 0", LastLine(output));
 	}
 
 	[Fact]
