@@ -54,10 +54,9 @@ public static class Constants {
 			
 			totalZombiesToKill = 25;
 			userLevel = 1;
-			// This works out to totalNumberOfZombiesKilled, so the next quota counts only new
-			// kills. For example, 22 kills make the checkpoint 22, and the 25-kill quota is met at
-			// 47.
-			zombiesKilledTillThisLevel = totalNumberOfZombiesKilled - zombiesKilledTillThisLevel + zombiesKilledTillThisLevel;
+			// The checkpoint is the kills so far, so the next quota counts only new kills. For
+			// example, 22 kills make the checkpoint 22, and the 25-kill quota is met at 47.
+			zombiesKilledTillThisLevel = totalNumberOfZombiesKilled;
 			PlayerPrefs.SetFloat("ZombieSpeed", 1.0f);
 
 			//Loading room with day
@@ -68,7 +67,7 @@ public static class Constants {
 			
 			totalZombiesToKill = 30;
 			userLevel = 2;
-			zombiesKilledTillThisLevel = totalNumberOfZombiesKilled - zombiesKilledTillThisLevel + zombiesKilledTillThisLevel;
+			zombiesKilledTillThisLevel = totalNumberOfZombiesKilled;
 			PlayerPrefs.SetFloat("ZombieSpeed", 1.3f);
 			
 			//Loading room with day
@@ -79,7 +78,7 @@ public static class Constants {
 			
 			totalZombiesToKill = 50;
 			userLevel = 3;
-			zombiesKilledTillThisLevel = totalNumberOfZombiesKilled - zombiesKilledTillThisLevel + zombiesKilledTillThisLevel;
+			zombiesKilledTillThisLevel = totalNumberOfZombiesKilled;
 			PlayerPrefs.SetFloat("ZombieSpeed", 1.5f);
 
 			Application.LoadLevel(1);
